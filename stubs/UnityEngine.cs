@@ -40,9 +40,4 @@ namespace UnityEngine
         private static void Call(Component component, string methodName) =>
             component.GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null)?.Invoke(component, null);
     }
-
-    public static class Mathf
-    {
-        public static int CeilToInt(float f) => (int)Math.Ceiling(f);
-    }
 }

@@ -21,6 +21,9 @@ namespace Hammer
 
         internal static ManualLogSource Log;
 
+        // One source for every swap, so cards swapped in the same frame draw different seeds.
+        private static readonly System.Random Seeds = new System.Random();
+
         /// <summary>
         /// Runs every frame; the scene checks are independent ifs, but scene names are distinct so
         /// at most one block acts per frame.
@@ -37,11 +40,9 @@ namespace Hammer
                     // the card would be replaced again on every frame.
                     if (BoardManager.Instance.opponentSlots[0].Card.gameObject.GetComponent<PlayableCard>().Info.description != "randomized")
                     {
-                        // The seed is milliseconds times seconds of the current UTC time, ranging
-                        // 0 to 999 * 59 = 58941; at second 0 it is always 0, so every swap in that
-                        // second draws from the same seed. The draw is limited to choosable Nature
-                        // cards.
-                        BoardManager.Instance.opponentSlots[0].Card.SetInfo(CardLoader.GetRandomChoosableCard(Mathf.CeilToInt(DateTime.UtcNow.Millisecond * DateTime.UtcNow.Second), CardTemple.Nature));
+                        // Each swap takes a new seed from Seeds. The draw is limited to choosable
+                        // Nature cards.
+                        BoardManager.Instance.opponentSlots[0].Card.SetInfo(CardLoader.GetRandomChoosableCard(Seeds.Next(), CardTemple.Nature));
                         // Re-fetched after SetInfo so the marker is written onto the info the card
                         // now carries, not the one it was placed with.
                         var card = BoardManager.Instance.opponentSlots[0].Card.gameObject.GetComponent<PlayableCard>();
@@ -56,7 +57,7 @@ namespace Hammer
                 {
                     if (BoardManager.Instance.opponentSlots[1].Card.gameObject.GetComponent<PlayableCard>().Info.description != "randomized")
                     {
-                        BoardManager.Instance.opponentSlots[1].Card.SetInfo(CardLoader.GetRandomChoosableCard(Mathf.CeilToInt(DateTime.UtcNow.Millisecond * DateTime.UtcNow.Second), CardTemple.Nature));
+                        BoardManager.Instance.opponentSlots[1].Card.SetInfo(CardLoader.GetRandomChoosableCard(Seeds.Next(), CardTemple.Nature));
                         var card = BoardManager.Instance.opponentSlots[1].Card.gameObject.GetComponent<PlayableCard>();
                         card.Info.description = "randomized";
                     }
@@ -67,7 +68,7 @@ namespace Hammer
                 {
                     if (BoardManager.Instance.opponentSlots[2].Card.gameObject.GetComponent<PlayableCard>().Info.description != "randomized")
                     {
-                        BoardManager.Instance.opponentSlots[2].Card.SetInfo(CardLoader.GetRandomChoosableCard(Mathf.CeilToInt(DateTime.UtcNow.Millisecond * DateTime.UtcNow.Second), CardTemple.Nature));
+                        BoardManager.Instance.opponentSlots[2].Card.SetInfo(CardLoader.GetRandomChoosableCard(Seeds.Next(), CardTemple.Nature));
                         var card = BoardManager.Instance.opponentSlots[2].Card.gameObject.GetComponent<PlayableCard>();
                         card.Info.description = "randomized";
                     }
@@ -78,7 +79,7 @@ namespace Hammer
                 {
                     if (BoardManager.Instance.opponentSlots[3].Card.gameObject.GetComponent<PlayableCard>().Info.description != "randomized")
                     {
-                        BoardManager.Instance.opponentSlots[3].Card.SetInfo(CardLoader.GetRandomChoosableCard(Mathf.CeilToInt(DateTime.UtcNow.Millisecond * DateTime.UtcNow.Second), CardTemple.Nature));
+                        BoardManager.Instance.opponentSlots[3].Card.SetInfo(CardLoader.GetRandomChoosableCard(Seeds.Next(), CardTemple.Nature));
                         var card = BoardManager.Instance.opponentSlots[3].Card.gameObject.GetComponent<PlayableCard>();
                         card.Info.description = "randomized";
                     }
@@ -98,9 +99,8 @@ namespace Hammer
                 {
                     if (BoardManager.Instance.opponentSlots[0].Card.gameObject.GetComponent<PlayableCard>().Info.description != "randomized")
                     {
-                        // Same time-derived seed as the Nature branch; two slots filled in the
-                        // same millisecond get the same seed.
-                        BoardManager.Instance.opponentSlots[0].Card.SetInfo(CardLoader.GetRandomChoosableCard(Mathf.CeilToInt(DateTime.UtcNow.Millisecond * DateTime.UtcNow.Second), CardTemple.Tech));
+                        // Seeded from Seeds, as in the Nature branch.
+                        BoardManager.Instance.opponentSlots[0].Card.SetInfo(CardLoader.GetRandomChoosableCard(Seeds.Next(), CardTemple.Tech));
                         var card = BoardManager.Instance.opponentSlots[0].Card.gameObject.GetComponent<PlayableCard>();
                         card.Info.description = "randomized";
                     }
@@ -111,7 +111,7 @@ namespace Hammer
                 {
                     if (BoardManager.Instance.opponentSlots[1].Card.gameObject.GetComponent<PlayableCard>().Info.description != "randomized")
                     {
-                        BoardManager.Instance.opponentSlots[1].Card.SetInfo(CardLoader.GetRandomChoosableCard(Mathf.CeilToInt(DateTime.UtcNow.Millisecond * DateTime.UtcNow.Second), CardTemple.Tech));
+                        BoardManager.Instance.opponentSlots[1].Card.SetInfo(CardLoader.GetRandomChoosableCard(Seeds.Next(), CardTemple.Tech));
                         var card = BoardManager.Instance.opponentSlots[1].Card.gameObject.GetComponent<PlayableCard>();
                         card.Info.description = "randomized";
                     }
@@ -122,7 +122,7 @@ namespace Hammer
                 {
                     if (BoardManager.Instance.opponentSlots[2].Card.gameObject.GetComponent<PlayableCard>().Info.description != "randomized")
                     {
-                        BoardManager.Instance.opponentSlots[2].Card.SetInfo(CardLoader.GetRandomChoosableCard(Mathf.CeilToInt(DateTime.UtcNow.Millisecond * DateTime.UtcNow.Second), CardTemple.Tech));
+                        BoardManager.Instance.opponentSlots[2].Card.SetInfo(CardLoader.GetRandomChoosableCard(Seeds.Next(), CardTemple.Tech));
                         var card = BoardManager.Instance.opponentSlots[2].Card.gameObject.GetComponent<PlayableCard>();
                         card.Info.description = "randomized";
                     }
@@ -133,7 +133,7 @@ namespace Hammer
                 {
                     if (BoardManager.Instance.opponentSlots[3].Card.gameObject.GetComponent<PlayableCard>().Info.description != "randomized")
                     {
-                        BoardManager.Instance.opponentSlots[3].Card.SetInfo(CardLoader.GetRandomChoosableCard(Mathf.CeilToInt(DateTime.UtcNow.Millisecond * DateTime.UtcNow.Second), CardTemple.Tech));
+                        BoardManager.Instance.opponentSlots[3].Card.SetInfo(CardLoader.GetRandomChoosableCard(Seeds.Next(), CardTemple.Tech));
                         var card = BoardManager.Instance.opponentSlots[3].Card.gameObject.GetComponent<PlayableCard>();
                         card.Info.description = "randomized";
                     }
