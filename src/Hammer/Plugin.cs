@@ -1,10 +1,6 @@
 using BepInEx;
 using BepInEx.Logging;
-using CardLoaderMod;
-using Hammer;
-using UnityEngine;
 using DiskCardGame;
-using System;
 
 namespace Hammer
 {
